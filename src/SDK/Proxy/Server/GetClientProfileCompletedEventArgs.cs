@@ -1,0 +1,59 @@
+#pragma warning disable 1591
+
+namespace VideoOS.Platform.SDK.Proxy.Server {
+    using System;
+    using System.Web.Services;
+    using System.Diagnostics;
+    using System.Web.Services.Protocols;
+    using System.Xml.Serialization;
+    using System.ComponentModel;
+    using VideoOS.Platform.SDK.Interface;
+
+    /// <remarks/>
+    ///<exclude />
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute()]
+    public partial class GetClientProfileCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs, IGetClientProfileCompletedEventArgs, IAsyncCompletedEventArgs
+    {
+        
+        private object[] results;
+
+        IClientProfile IGetClientProfileCompletedEventArgs.Result
+        {
+            get { return Result; }
+        }
+
+        internal GetClientProfileCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState)
+        {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public ClientProfile Result
+        {
+            get
+            {
+                this.RaiseExceptionIfNecessary();
+                return ((ClientProfile)(this.results[0]));
+            }
+        }
+
+        bool IAsyncCompletedEventArgs.Cancelled
+        {
+            get { return Cancelled; }
+        }
+
+        Exception IAsyncCompletedEventArgs.Error
+        {
+            get { return Error; }
+        }
+
+        object IAsyncCompletedEventArgs.UserState
+        {
+            get { return UserState; }
+        }
+    }
+}

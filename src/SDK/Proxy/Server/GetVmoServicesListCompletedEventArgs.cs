@@ -1,0 +1,44 @@
+#pragma warning disable 1591
+
+namespace VideoOS.Platform.SDK.Proxy.Server {
+    using System;
+    using System.Web.Services;
+    using System.Diagnostics;
+    using System.Web.Services.Protocols;
+    using System.Xml.Serialization;
+    using System.ComponentModel;
+    using VideoOS.Platform.SDK.Interface;
+
+    /// <remarks/>
+    ///<exclude />
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute()]
+    public partial class GetVmoServicesListCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs, IGetVmoServicesListCompletedEventArgs
+    {
+        
+        private object[] results;
+
+        IDictionaryEntry[] IGetVmoServicesListCompletedEventArgs.Result
+        {
+            get { return Result; }
+        }
+
+        internal GetVmoServicesListCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState)
+        {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public DictionaryEntry[] Result
+        {
+            get
+            {
+                this.RaiseExceptionIfNecessary();
+                return ((DictionaryEntry[])(this.results[0]));
+            }
+        }
+    }
+}
