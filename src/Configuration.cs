@@ -52,6 +52,18 @@ namespace VideoOS.Platform
         public abstract List<Item> GetItems();
 
         /// <summary>
+        /// Returns the items to the handler - the asynchronous form of <see cref="GetItems()"/>.
+        /// </summary>
+        public virtual void GetItemsAsync(AsyncItemsHandler handler, Control control, object callerReference)
+        {
+            var items = GetItems();
+            if (control != null)
+                control.BeginInvoke(handler, new object[] { items, callerReference });
+            else
+                handler(items, callerReference);
+        }
+
+        /// <summary>
         /// This method returns a new instance of a hierarchy of Items in a sorted manner (sorted first by Server level, then by Item kind, then by item name (or id is name is null)).
         /// Being a new instance only affects the caller of this method.
         /// </summary>
@@ -111,6 +123,18 @@ namespace VideoOS.Platform
         /// <param name="fqid">Fully Qualified ID.</param>
         /// <returns></returns>
         public abstract Item GetItem(FQID fqid);
+
+        /// <summary>
+        /// Returns the item to the handler - the asynchronous form of <see cref="GetItem(FQID)"/>.
+        /// </summary>
+        public virtual void GetItemAsync(FQID fqid, AsyncItemHandler handler, Control control, object callerReference)
+        {
+            var item = GetItem(fqid);
+            if (control != null)
+                control.BeginInvoke(handler, new object[] { item, callerReference });
+            else
+                handler(item, callerReference);
+        }
 
         /// <summary>
         /// Performs a single indexed fetch of an item by its Guid

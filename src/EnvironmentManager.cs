@@ -285,7 +285,7 @@ namespace VideoOS.Platform
         /// <param name="where">This parameter is a string name of the thread or function in which the event occured.</param>
         /// <param name="text">This string is the formatting string of the output</param>
         /// <param name="args">Any number of arguments</param>
-        public virtual void Log(bool error, string where, string text, object[] args)
+        public virtual void Log(bool error, string where, string text, params object[] args)
         {
             // The args are handed on without being checked, so any formatting of text with args is
             // up to the override.
@@ -300,7 +300,7 @@ namespace VideoOS.Platform
         /// <param name="where">This parameter is a string name of the thread or function in which the event occured.</param>
         /// <param name="text">This string is the formatting string of the output</param>
         /// <param name="args">Any number of arguments</param>
-        public virtual void Log(string nameOfClass, bool error, string where, string text, object[] args)
+        public virtual void Log(string nameOfClass, bool error, string where, string text, params object[] args)
         {
         }
 

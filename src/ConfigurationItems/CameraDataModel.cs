@@ -4,9 +4,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using VideoOS.Platform.Client;
 using VideoOS.Platform.ConfigurationItems;
-using VideoOS.Platform.MessageBoard;
 using VideoOS.Platform.Proxy.ConfigApi;
-using VideoOS.Platform.Proxy.Status;
 using VideoOS.Platform.Util;
 
 namespace VideoOS.Platform.ConfigurationItems

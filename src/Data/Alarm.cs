@@ -6,6 +6,14 @@ namespace VideoOS.Platform.Data {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     public class Alarm : object, System.Runtime.Serialization.IExtensibleDataObject {
+        /// <summary>
+        /// Values of State.
+        /// </summary>
+        public static class AlarmState {
+            /// <summary>A new alarm.</summary>
+            public const ushort New = 1;
+        }
+
         
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
         

@@ -4,6 +4,7 @@ using VideoOS.Platform;
 using VideoOS.Platform.Data;
 using VideoOS.Platform.Util;
 using System.Diagnostics.CodeAnalysis;
+using AlertOccurrence = VideoOS.Common.Proxy.Server.WCF.AlertOccurrence;
 
 namespace VideoOS.Platform.Data
 {

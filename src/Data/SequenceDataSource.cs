@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using VideoOS.Platform.Util;
+using SequenceEntry = VideoOS.Platform.SDK.Proxy.RecorderServices.SequenceEntry;
+using SequenceType = VideoOS.Platform.SDK.Proxy.RecorderServices.SequenceType;
+
 namespace VideoOS.Platform.Data
 {
     /// <summary>
@@ -171,8 +174,8 @@ namespace VideoOS.Platform.Data
             // converts the entries exactly once.
             return seqs.
                 Select(se => new { se, eventSource = new EventSource { FQID = Item.FQID, Name = Item.Name } }).
-                Select(a => new { a, eventHeader = new EventHeader { Class = "Sequence", Timestamp = a.se.TimeTriggedField, ID = Guid.NewGuid(), Name = Item.Name, Source = a.eventSource } }).
-                Select(a => new { a, eventSequence = new EventSequence { StartDateTime = a.a.se.TimeBeginField, EndDateTime = a.a.se.TimeEndField } }).
+                Select(a => new { a, eventHeader = new EventHeader { Class = "Sequence", Timestamp = a.se.TimeTrigged, ID = Guid.NewGuid(), Name = Item.Name, Source = a.eventSource } }).
+                Select(a => new { a, eventSequence = new EventSequence { StartDateTime = a.a.se.TimeBegin, EndDateTime = a.a.se.TimeEnd } }).
                 Select(a => new SequenceData { EventHeader = a.a.eventHeader, EventSequence = a.eventSequence });
         }
     }

@@ -19,7 +19,7 @@ namespace VideoOS.Platform.License
         /// <param name="licenseInformation"></param>
         public void SaveLicenseInformation(LicenseInformation licenseInformation)
         {
-            if (EnvironmentManager.Instance.Mode != EnvironmentManager.EnvironmentMode.ServerSetup)
+            if (EnvironmentManager.Instance.Mode != Mode.ServerSetup)
                 throw new ImplementationMIPException("Only supported in ServerSetup mode");
 
             EnvironmentManager.Instance.LicenseManager.SaveLicenseInformation(licenseInformation);

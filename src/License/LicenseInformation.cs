@@ -94,7 +94,7 @@ namespace VideoOS.Platform.License
         {
             // Registering saves through the license manager, which is allowed only in ServerSetup
             // mode. Every other mode throws before the list is touched.
-            if (EnvironmentManager.Instance.Mode != EnvironmentMode.ServerSetup)
+            if (EnvironmentManager.Instance.Mode != Mode.ServerSetup)
                 throw new ImplementationMIPException("Only supported in ServerSetup mode");
             bool updated = false;
             // Items are matched by Id. A match has its trial flag, trial end and name overwritten

@@ -80,7 +80,7 @@ namespace VideoOS.Platform.License
             // Counter mode is used for fixed-count requests and for item-id requests that list no
             // items. In that case the request's Counter is taken as the used count.
             var useRequestCounter = licenseRequest.CounterMethod == LicenseInformation.CounterMethodEnum.CountByCounter ||
-                                    (licenseRequest.CounterMethod == LicenseInformation.CounterMethodEnum.UseFromItemIds && requestItemsAllowed.Count == 0);
+                                    (licenseRequest.CounterMethod == LicenseInformation.CounterMethodEnum.CountByItemIdentifications && requestItemsAllowed.Count == 0);
             // A response with an empty item list means the server does not report per-item
             // activations. Activated items are then taken from the request, up to the Activated
             // count.

@@ -281,7 +281,7 @@ namespace VideoOS.Platform.Live
             if (Item.FQID.Kind != Kind.Camera && Item.FQID.Kind != Kind.Microphone && Item.FQID.Kind != Kind.Speaker)
                 throw new MIPException("Invalid Item Kind - only Camera, Microphone or Speaker");
 
-            _media = ToolkitXmlProviders.ToMediaConverter.ToMedia(Item.FQID.Kind);
+            _media = Util.ToolkitXmlProviders.ToMediaConverter.ToMedia(Item.FQID.Kind);
 
             // Guards against starting a second poll thread when Init is called again.
             if (!_errorRecovery &&  _thread == null)

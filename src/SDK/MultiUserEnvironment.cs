@@ -50,8 +50,8 @@ namespace VideoOS.Platform.SDK
                 // its user context; otherwise builds the shared singletons once.
                 if (EnvironmentManager.Instance != null && Configuration.Instance != null)
                 {
-                    userContext = Configuration.Instance.UserContext;
-                    userContext.Configuration.RemoveAllServers();
+                    userContext = ((SDKConfiguration)Configuration.Instance).UserContext;
+                    ((SDKConfiguration)userContext.Configuration).RemoveAllServers();
                     EnvironmentManager.UsingUserContext = true;
                 }
                 else
@@ -62,14 +62,14 @@ namespace VideoOS.Platform.SDK
                     userContext.CredentialCache = new CredentialCache();
                     userContext.Configuration = new SDKConfiguration(userContext);
                     Configuration.Instance = userContext.Configuration;
-                    EnvironmentManager.Instance.SDKEnvironmentManagerInitialize(UsingUserContext: true);
+                    ((SDKEnvironmentManager)EnvironmentManager.Instance).SDKEnvironmentManagerInitialize(true);
                 }
                 EnvironmentManager.Instance.EnvironmentOptions["CompanyNameFolder"] = companyFolderName;
                 string uriString = uri.ToString();
                 // Local addresses are replaced with the machine name so the credential cache key,
                 // login settings and later lookups all use the same host form.
                 uri = ConvertLocalAddress(uri);
-                EnvironmentManager.Instance.Log(writeToLogfileOnly: false, "MultiUserEnvironment", "Provided URI=" + uriString + ",   Used URI=" + uri.ToString());
+                EnvironmentManager.Instance.Log(false, "MultiUserEnvironment", "Provided URI=" + uriString + ",   Used URI=" + uri.ToString());
                 Properties.QueryConfigurationChanges.AddUserContext(userContext);
 
                 _masterOnly = masterOnly;
@@ -90,18 +90,18 @@ namespace VideoOS.Platform.SDK
                 EnvironmentManager.Instance.LoginNetworkCredential = networkCredential;
                 // Only the master server is configured here; other sites are added per user by the
                 // CreateUserContext overloads.
-                userContext.Configuration.AddConfiguration(userContext.LoginSettings, masterOnly: true);
+                ((SDKConfiguration)userContext.Configuration).AddConfiguration(userContext.LoginSettings, true);
 
                 // Reset before the attempt so a failed or throwing login leaves it false; the
                 // exception is only logged, never rethrown.
                 InitializeLoggedIn = false;
                 try
                 {
-                    InitializeLoggedIn = userContext.Configuration.Login(uri, useCachedCredentials: true, forceLogin: false);
+                    InitializeLoggedIn = ((SDKConfiguration)userContext.Configuration).Login(uri, true);
                 }
                 catch (Exception e)
                 {
-                    EnvironmentManager.Instance.Log(isError: true, "InitializeUsingUserContext", e.Message);
+                    EnvironmentManager.Instance.Log(true, "InitializeUsingUserContext", e.Message);
                 }
                 // Stored after the login attempt, even when it failed; CreateUserContext uses it
                 // as the master address.
@@ -167,7 +167,7 @@ namespace VideoOS.Platform.SDK
             // User contexts copy the server list when they are created, so a later server only
             // reaches users created afterwards.
             if (_allUserContexts.Count > 0)
-                EnvironmentManager.Instance.Log(isError: true, "MultiUserEnvironment.AddServer", "Servers added after users will not be added to those users", null);
+                EnvironmentManager.Instance.Log(true, "MultiUserEnvironment.AddServer", "Servers added after users will not be added to those users", null);
 
             ((SDKEnvironmentManager)EnvironmentManager.Instance).ApploggedState = true;
         }
@@ -188,7 +188,7 @@ namespace VideoOS.Platform.SDK
             foreach (string s in addressAlternatives) if (!uri.Contains(s)) uri.Add(s);
             // Probes with the credentials of the initialized user context, so initialization is
             // required first.
-            string best = Server.ParallelHandler.FindBestAddress(uri, Configuration.Instance.UserContext.CredentialCache);
+            string best = Server.ParallelHandler.FindBestAddress(uri, ((SDKConfiguration)Configuration.Instance).UserContext.CredentialCache);
             if (best == null) // pick the best guess, although we cannot reach it now.
             {
                 best = addressAlternatives[0];
@@ -213,7 +213,7 @@ namespace VideoOS.Platform.SDK
                 // can be filled again.
                 foreach (UserContext u in _allUserContexts)
                 {
-                    u.Configuration.RemoveAllServers();
+                    ((SDKConfiguration)u.Configuration).RemoveAllServers();
                     u.LoginSettings.Clear();
                     _queryChangesInstance.InvalidateData(u);
                 }
@@ -357,7 +357,7 @@ namespace VideoOS.Platform.SDK
                     }
                     catch (Exception e)
                     {
-                        EnvironmentManager.Instance.Log(isError: true, threadName: "CreateUserContext", logLine: "Unable to use a site:" + e.Message);
+                        EnvironmentManager.Instance.Log(true, "CreateUserContext", "Unable to use a site:" + e.Message);
                     }
                 }
             }
@@ -376,8 +376,7 @@ namespace VideoOS.Platform.SDK
                     if (!Properties.LoadSubSitesAfterwards) break; // first element is always the master site.
                 }
             }
-            // clearServers is false so login settings already added above are kept.
-            userContext.Configuration.AddConfiguration(userContext.LoginSettings, _masterOnly, clearServers: false);
+            ((SDKConfiguration)userContext.Configuration).AddConfiguration(userContext.LoginSettings, _masterOnly, Properties.LoadSubSitesAfterwards);
             _allUserContexts.Add(userContext);
             _queryChangesInstance.AddUserContext(userContext);
             return userContext;
@@ -401,7 +400,7 @@ namespace VideoOS.Platform.SDK
                 userContext.CredentialCache.Add(a, "Negotiate", networkCredential);
                 userContext.AddLoginSettings(new LoginSettings(a, userContext.CredentialCache, Guid.Empty, a.DnsSafeHost));
             }
-            userContext.Configuration.AddConfiguration(userContext.LoginSettings, _masterOnly, Properties.LoadSubSitesAfterwards);
+            ((SDKConfiguration)userContext.Configuration).AddConfiguration(userContext.LoginSettings, _masterOnly, Properties.LoadSubSitesAfterwards);
             _allUserContexts.Add(userContext);
             _queryChangesInstance.AddUserContext(userContext);
             return userContext;
@@ -431,7 +430,7 @@ namespace VideoOS.Platform.SDK
                 userContext.CredentialCache.Add(uri, "Basic", networkCredential);
             }
             userContext.AddLoginSettings(new LoginSettings(uri, userContext.CredentialCache, Guid.Empty, uri.DnsSafeHost));
-            userContext.Configuration.AddConfiguration(userContext.LoginSettings, _masterOnly, Properties.LoadSubSitesAfterwards);
+            ((SDKConfiguration)userContext.Configuration).AddConfiguration(userContext.LoginSettings, _masterOnly, Properties.LoadSubSitesAfterwards);
 
             ((SDKEnvironmentManager)EnvironmentManager.Instance).ApploggedState = true;
             _allUserContexts.Add(userContext);
@@ -479,7 +478,7 @@ namespace VideoOS.Platform.SDK
         public static bool IsLoggedIn(UserContext userContext, Uri serverUri)
         {
             Uri uri = ConvertLocalAddress(serverUri);
-            return userContext.Configuration.IsLoggedIn(uri);
+            return ((SDKConfiguration)userContext.Configuration).IsLoggedIn(uri);
         }
 
         /// <summary>
@@ -489,7 +488,7 @@ namespace VideoOS.Platform.SDK
         /// <param name="serverFQID">Target server</param>
         public static void ReloadConfiguration(UserContext userContext, FQID serverFQID)
         {
-            userContext.Configuration.RefreshServer(serverFQID);
+            ((SDKConfiguration)userContext.Configuration).RefreshServer(serverFQID);
         }
 
         /// <summary>
@@ -500,7 +499,7 @@ namespace VideoOS.Platform.SDK
         public static void Logout(UserContext userContext, Uri serverUri)
         {
             Uri uri = ConvertLocalAddress(serverUri);
-            userContext.Configuration.Logout(uri);
+            ((SDKConfiguration)userContext.Configuration).Logout(uri);
         }
 
         /// <summary>
@@ -509,7 +508,7 @@ namespace VideoOS.Platform.SDK
         /// <param name="userContext">UserContext</param>
         public static void Logout(UserContext userContext)
         {
-            userContext.Configuration.LogoutAllServers();
+            ((SDKConfiguration)userContext.Configuration).LogoutAllServers();
         }
 
         /// <summary>
@@ -523,9 +522,9 @@ namespace VideoOS.Platform.SDK
 
             // Tries the converted address first and falls back to the address as given, because
             // the server may have been registered under either form.
-            bool b = userContext.Configuration.CheckServerConnection(testUri);
+            bool b = ((SDKConfiguration)userContext.Configuration).CheckServerConnection(testUri);
             if (b) return b;
-            b = userContext.Configuration.CheckServerConnection(uri);
+            b = ((SDKConfiguration)userContext.Configuration).CheckServerConnection(uri);
             return b;
         }
 
@@ -562,8 +561,8 @@ namespace VideoOS.Platform.SDK
             // back-reference to the user context.
             foreach (LoginSettings ls in userContext.LoginSettings)
             {
-                userContext.Configuration.Logout(ls.Uri);
-                userContext.Configuration.UserContext = null;
+                ((SDKConfiguration)userContext.Configuration).Logout(ls.Uri);
+                ((SDKConfiguration)userContext.Configuration).UserContext = null;
             }
             userContext.Clear();
             userContext.Configuration = null;
@@ -581,7 +580,7 @@ namespace VideoOS.Platform.SDK
             if (uri.Scheme == Uri.UriSchemeFile) return uri;
             if (IsLocalIpAddress(uri))
             {
-                string hostname = Environment.MachineName;
+                string hostname = System.Environment.MachineName;
                 if (!uri.IsDefaultPort)
                     hostname += ":" + uri.Port;
                 uri = new UriBuilder(hostname).Uri;

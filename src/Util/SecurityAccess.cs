@@ -81,7 +81,7 @@ namespace VideoOS.Platform.Util
                             // Security classes are only checked and created in Live mode. Save
                             // flushes the _securityClient field only when that pass marked the
                             // configuration dirty.
-                            if (EnvironmentManager.Instance.Mode == EnvironmentManager.EnvironmentMode.Live)
+                            if (EnvironmentManager.Instance.Mode == Mode.ClientLive)
                             {
                                 CheckRegisteredSecurityObjects();
                                 if (_dirty)
@@ -165,7 +165,7 @@ namespace VideoOS.Platform.Util
                     securityClient.Initialize();
 
 
-                    if (EnvironmentManager.Instance.Mode == EnvironmentManager.EnvironmentMode.Live)
+                    if (EnvironmentManager.Instance.Mode == Mode.ClientLive)
                     {
                         CheckRegisteredSecurityObjects();
                         if (_dirty)
@@ -222,7 +222,7 @@ namespace VideoOS.Platform.Util
                         securityClient = new SecurityClientXPCOWrapper(loginSettings, GetBinding(loginSettings.CredentialCache, loginSettings.IsBasicUser));
                     securityClient.Initialize();
 
-                    if (EnvironmentManager.Instance.Mode == EnvironmentManager.EnvironmentMode.Live)
+                    if (EnvironmentManager.Instance.Mode == Mode.ClientLive)
                     {
                         CheckRegisteredSecurityObjects();
                         if (_dirty)

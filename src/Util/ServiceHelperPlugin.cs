@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using VideoOS.Platform.Background;
-using VideoOS.Platform.UI.Util;
 
 namespace VideoOS.Platform.Util
 {
@@ -34,7 +33,7 @@ namespace VideoOS.Platform.Util
         {
             get
             {
-                return ImageList.Images[ImageList.SDK_ToolIx];
+                return UI.Util.ImageList.Images[UI.Util.SDK_ToolIx];
             }
         }
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using VideoOS.Platform.Util.Configuration;
+using RegistrationServiceEndpoint = VideoOS.Platform.Configuration.RegistrationServiceEndpoint;
 using VideoOS.Web.Services;
 
 namespace VideoOS.Platform.Util

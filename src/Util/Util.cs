@@ -41,7 +41,7 @@ namespace VideoOS.Platform.Util
         string endpointdefinition { get; set; }
 
         /// <remarks/>
-        System.Collections.Generic.List<global::VideoOS.Platform.Util.Configuration.RegistrationServiceEndpoint> ServiceEndpoints { get; }
+        System.Collections.Generic.List<global::VideoOS.Platform.Configuration.RegistrationServiceEndpoint> ServiceEndpoints { get; }
     }
 }
 

@@ -451,25 +451,25 @@ namespace VideoOS.Platform.Data.MediaProviderInternal
             switch (cmd)
             {
                 case ("FocusAuto"):
-                    return VideoOS.Platform.Messaging.LensCommand.FocusAuto;
+                    return VideoOS.Platform.Messaging.LensCommandData.FocusAuto;
                 case ("FocusNear"):
-                    return VideoOS.Platform.Messaging.LensCommand.FocusUp;
+                    return VideoOS.Platform.Messaging.LensCommandData.FocusUp;
                 case ("FocusFar"):
-                    return VideoOS.Platform.Messaging.LensCommand.FocusDown;
+                    return VideoOS.Platform.Messaging.LensCommandData.FocusDown;
                 case ("FocusStop"):
-                    return VideoOS.Platform.Messaging.LensCommand.FocusStop;
+                    return VideoOS.Platform.Messaging.LensCommandData.FocusStop;
                 case ("IrisUp"):
-                    return VideoOS.Platform.Messaging.LensCommand.IrisUp;
+                    return VideoOS.Platform.Messaging.LensCommandData.IrisUp;
                 case ("IrisDown"):
-                    return VideoOS.Platform.Messaging.LensCommand.IrisDown;
+                    return VideoOS.Platform.Messaging.LensCommandData.IrisDown;
                 case ("IrisReset"):
-                    return VideoOS.Platform.Messaging.LensCommand.IrisReset;
+                    return VideoOS.Platform.Messaging.LensCommandData.IrisReset;
                 case ("ShutterUp"):
-                    return VideoOS.Platform.Messaging.LensCommand.ShutterUp;
+                    return VideoOS.Platform.Messaging.LensCommandData.ShutterUp;
                 case ("ShutterDown"):
-                    return VideoOS.Platform.Messaging.LensCommand.ShutterDown;
+                    return VideoOS.Platform.Messaging.LensCommandData.ShutterDown;
                 case ("ShuttersReset"):
-                    return VideoOS.Platform.Messaging.LensCommand.ShutterReset;
+                    return VideoOS.Platform.Messaging.LensCommandData.ShutterReset;
             }
             return "";
         }

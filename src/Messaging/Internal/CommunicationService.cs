@@ -221,9 +221,9 @@ namespace VideoOS.Platform.Messaging.Internal
         /// </summary>
         /// <param name="token"></param>
         /// <param name="endPoint">EndPointFQID requesting messages</param>
-        /// <returns>Collection containing ExternalMessage</returns>
+        /// <returns>Array containing ExternalMessage</returns>
         [FaultContract(typeof(MessageFilterNotRegisteredMIPException))]
-        Collection<object> ICommunicationService.Receive(string token, FQID endPoint, int timeoutMilliSeconds)
+        object[] ICommunicationService.Receive(string token, FQID endPoint, int timeoutMilliSeconds)
         {
             try
             {
@@ -285,13 +285,13 @@ namespace VideoOS.Platform.Messaging.Internal
                             if (EnvironmentManager.Instance.TraceMessageCommunication)
                                 MipTrace.MgsCom(@"Web . Receive", @"EndPoint=" + endPoint.ObjectId + @"  Result:" + externalMessages.Count);
 
-                            return externalMessages;
+                            return externalMessages.ToArray();
                         }
                     }
                     Thread.Sleep(10);
                 }
 
-                return externalMessages;
+                return externalMessages.ToArray();
             }
             catch (Exception ex)
             {

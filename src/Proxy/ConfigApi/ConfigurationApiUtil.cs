@@ -1,6 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using VideoOS.ConfigurationApi.ClientService;
+using VideoOS.ConfigurationAPI.ConfigurationFaultException;
 
 namespace VideoOS.Platform.Proxy.ConfigApi
 {

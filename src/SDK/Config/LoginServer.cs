@@ -12,7 +12,7 @@ using System.Xml;
 
 using VideoOS.Platform.License;
 using VideoOS.Platform.Login;
-using VideoOS.Platform.SDK.Environment;
+using static VideoOS.Platform.SDK.Environment;
 using VideoOS.Platform.SDK.Interface;
 using VideoOS.Platform.SDK.Platform;
 using VideoOS.Platform.SDK.Proxy;
@@ -263,7 +263,7 @@ namespace VideoOS.Platform.SDK.Config
                 else
                 {
                     Uri uri = new Uri(_url);
-                    if (VideoOS.Platform.Login.PingUtil.IsReachable(uri.DnsSafeHost))
+                    if (PingUtil.IsReachable(uri.DnsSafeHost))
                     {
                         EnvironmentManager.Instance.Log(false, "TokenExpireTimer_Callback", "Login In Progress (Retry)");
                         CallWithRetry(client => client.LoginAsync(InstanceGuid, LoginInfo.Token, new object()));
@@ -552,7 +552,7 @@ namespace VideoOS.Platform.SDK.Config
         #region Private methods
         private ServerTypes GetServerType(string Host, int Port, AuthenticationType authenticationType)
         {
-            if (!VideoOS.Platform.Login.PingUtil.IsReachable(Host))
+            if (!PingUtil.IsReachable(Host))
                 return ServerTypes.UNKNOWN;
 
             // Try Enterprise engines version
@@ -561,7 +561,7 @@ namespace VideoOS.Platform.SDK.Config
                 return ServerTypes.ENTERPRISE;
 
 
-            if (authenticationType != AuthenticationType.NTLM) // We can't login if currently logged in as wrong user or NTLM...
+            if (authenticationType != AuthenticationType.Windows) // We can't login if currently logged in as wrong user or NTLM (Windows)...
             {
                 // Try Corporate engines version
                 urlString = String.Format(SERVER_URL_FORMAT_STRING_CORPORATE, Host, Port);
@@ -646,7 +646,7 @@ namespace VideoOS.Platform.SDK.Config
         /// <param name="masterOnly">Only request master information (and get back an xml document without slaves)</param>
         public static XmlDocument GetImageServerDocument(Uri serverAddress, ICredentials credentials, bool masterOnly)
         {
-            if (!VideoOS.Platform.Login.PingUtil.IsReachable(serverAddress.DnsSafeHost))
+            if (!PingUtil.IsReachable(serverAddress.DnsSafeHost))
                 return null;
 
             Uri systemInfoUri;

@@ -3,6 +3,7 @@ using System.Text;
 using System.Xml;
 
 using VideoOS.Platform.SDK.Interface;
+using VideoOS.Platform.SDK.Proxy.RecorderServices;
 
 namespace VideoOS.Platform.SDK.Config
 {

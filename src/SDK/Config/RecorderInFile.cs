@@ -155,5 +155,19 @@ namespace VideoOS.Platform.SDK.Config
         public void OutputActivate(string deviceId) { }
         public void OutputDeactive(string deviceId) { }
         public void OuputTrigger(string deviceId, int duration) { }
+        public void CameraPtzCenter(ICamera camera, double refWidth, double refHeight, double centerX, double centerY, double zoom) { }
+        public void AsyncCameraDriverCommandWithResponse(Guid cameraGuid, string command, string parameter, Action<string, object> responseAction, object userState) { }
+        public VideoOS.Platform.SDK.Proxy.RecorderServices.IOState OutputGetState(string deviceId) { return default(VideoOS.Platform.SDK.Proxy.RecorderServices.IOState); }
+        public PTZArgs PtzGetAbsolutePosition(ICamera camera) { return null; }
+        public void AsyncMulticastStart(List<Guid> sessionIds, VideoOS.Platform.SDK.Proxy.RecorderServices.ClientCapabilities clientCapabilities, object asyncState) { }
+        public void AsyncMulticastContinue(Guid[] sessionIds, object asyncState) { }
+        public void AsyncMulticastStop(List<Guid> sessionIds, object asyncState) { }
+
+        /// <summary>
+        /// A recorder read from a file holds no recordings: the queries give empty answers.
+        /// </summary>
+        public VideoOS.Platform.SDK.Proxy.RecorderServices.SequenceType[] GetSequenceTypes(Guid deviceGuid) { return new VideoOS.Platform.SDK.Proxy.RecorderServices.SequenceType[0]; }
+        public SequenceCollection GetSequenceAtTimeMinutes(Guid deviceGuid, DateTime time, TimeSpan minutesBefore, int maxCountBefore, TimeSpan minutesAfter, int maxCountAfter, Guid seqType) { return new SequenceCollection(); }
+        public TimeLineInformationCollection GetTimeLineInformation(Guid deviceGuid, Guid[] types, DateTime beginTime, int interval, int maxCount) { return new TimeLineInformationCollection(); }
     }
 }

@@ -21,7 +21,7 @@ namespace VideoOS.Platform.SDK.Config
             // Numbers every address in collection order, so the properties become Address0,
             // Address1 and so on.
             int index = 0;
-            foreach (VideoOS.Platform.SDK.Proxy.Server.Address address in siteInfo.AddressCollection)
+            foreach (Address address in siteInfo.AddressCollection)
             {
                 // Only an address of type "Server" sets URL and URL_Server. If several match, the
                 // last one wins; if none match, both keys stay unset.

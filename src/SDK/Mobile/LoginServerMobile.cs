@@ -12,7 +12,7 @@ namespace VideoOS.Platform.SDK.Mobile
     /// </summary>
     class LoginServerMobile : Config.LoginServerBase, Config.ILoginServer
     {
-        readonly Mobile.MobileConnection _mobileConnection = new Mobile.MobileConnection();
+        readonly VideoOS.Platform.Mobile.MobileConnection _mobileConnection = new VideoOS.Platform.Mobile.MobileConnection();
         readonly CredentialCache _credentialCache;
         private Uri _uri;
         private XmlDocument _arcusSystemInfo;
@@ -57,7 +57,7 @@ namespace VideoOS.Platform.SDK.Mobile
                 // Any earlier session is dropped first so that Connect starts from a clean state
                 // when the driver is probed again.
                 _mobileConnection.Disconnect(false);
-                if (_mobileConnection.Connect(uriBuilder.Uri, Mobile.ConnectionType.ctHttp))
+                if (_mobileConnection.Connect(uriBuilder.Uri, VideoOS.Platform.Mobile.ConnectionType.ctHttp))
                 {
                     ServerType = _mobileConnection.ConfigServerType;
                     _uri = uriBuilder.Uri;

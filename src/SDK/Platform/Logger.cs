@@ -39,7 +39,7 @@ namespace VideoOS.Platform.SDK.Platform
                 if (!_configFilePathInitialized || company != newCompany)
                 {
                     company = newCompany;
-                    _configFilePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), company + @"\MIPSDK");
+                    _configFilePath = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData), company + @"\MIPSDK");
                     _configFilePathInitialized = true;
                 }
                 return _configFilePath;

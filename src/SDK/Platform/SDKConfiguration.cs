@@ -1317,6 +1317,35 @@ namespace VideoOS.Platform.SDK.Platform
             SaveItemConfiguration(_masterSystemInfo.ServerId, pluginDefinitionId, item);
         }
 
+        /// <summary>
+        /// Deletes an item specific plug-in configuration on the master server.
+        /// </summary>
+        /// <param name="pluginDefinitionId">Identification of a specific plug-in.</param>
+        /// <param name="item">Configuration object.</param>
+        public override void DeleteItemConfiguration(Guid pluginDefinitionId, Item item)
+        {
+            ServerId serverId = _masterSystemInfo.ServerId;
+            Guid objectId = (item.FQID.ObjectId == Guid.Empty) ? item.FQID.ServerId.Id : item.FQID.ObjectId;
+            try
+            {
+                XmlNode root;
+                int dataVersion;
+                var itemNode = GetItemConfigurationAsXml(serverId, pluginDefinitionId, item.FQID.Kind, objectId, out root, out dataVersion);
+                if (root != null && itemNode != null)
+                {
+                    VideoOS.Platform.Util.ConfigurationUtil.DeleteItemConfiguration(root, itemNode);
+                    dataVersion++;
+                    _configurationAsync.SaveCustomSetting(serverId, pluginDefinitionId, dataVersion, root, true);
+                    StoreUpdatedDataVersion(serverId, pluginDefinitionId, item.FQID.Kind, dataVersion);
+                }
+                RefreshConfiguration(pluginDefinitionId);
+            }
+            catch (Exception ex)
+            {
+                EnvironmentManager.Instance.ExceptionHandler("DeleteItemConfiguration", ex);
+            }
+        }
+
         private static XmlNode CreateInitialXmlNode(Guid platformDefinitionId)
         {
             var document = new XmlDocument();

@@ -327,13 +327,13 @@ namespace VideoOS.Platform.SDK.Platform
         {
             string ident = string.Format("{0} ({1})", where, "");
             // Shows a modal box and blocks the calling thread until the user closes it.
-            MessageBox.Show(ident + Environment.NewLine + exception.Message + Environment.NewLine + exception.StackTrace, "Exception", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            MessageBox.Show(ident + System.Environment.NewLine + exception.Message + System.Environment.NewLine + exception.StackTrace, "Exception", MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
 
         public override void ExceptionDialog(String nameOfClass, string where, Exception exception)
         {
             string ident = string.Format("{0} ({1})", where, nameOfClass);
-            MessageBox.Show(ident + Environment.NewLine + exception.Message + Environment.NewLine + exception.StackTrace, "Exception", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            MessageBox.Show(ident + System.Environment.NewLine + exception.Message + System.Environment.NewLine + exception.StackTrace, "Exception", MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
         #endregion
         #region MessageManager functions
@@ -554,31 +554,31 @@ namespace VideoOS.Platform.SDK.Platform
             if (e.InnerException != null)
             {
                 retVal.Append("************** Inner Exception **************");
-                retVal.Append(Environment.NewLine);
+                retVal.Append(System.Environment.NewLine);
                 retVal.Append(ExceptionToString(e.InnerException));
-                retVal.Append(Environment.NewLine);
+                retVal.Append(System.Environment.NewLine);
                 retVal.Append("************** Outer Exception **************");
-                retVal.Append(Environment.NewLine);
+                retVal.Append(System.Environment.NewLine);
             }
             retVal.Append("Exception source:      ");
             // When Source is null the message is written in its place, so the line is never empty.
             retVal.Append((e.Source == null) ? e.Message : e.Source);
-            retVal.Append(Environment.NewLine);
+            retVal.Append(System.Environment.NewLine);
             retVal.Append("Exception type:        ");
             retVal.Append(e.GetType().FullName);
-            retVal.Append(Environment.NewLine);
+            retVal.Append(System.Environment.NewLine);
             retVal.Append("Exception message:     ");
             retVal.Append(e.Message);
-            retVal.Append(Environment.NewLine);
+            retVal.Append(System.Environment.NewLine);
             retVal.Append("Exception target site: ");
             retVal.Append((e.TargetSite == null) ? e.Message : e.TargetSite.Name);
-            retVal.Append(Environment.NewLine);
+            retVal.Append(System.Environment.NewLine);
             if (e.StackTrace != null)
             {
                 string stackAsString = e.StackTrace.ToString();
                 retVal.Append(stackAsString);
             }
-            retVal.Append(Environment.NewLine);
+            retVal.Append(System.Environment.NewLine);
 
             return retVal.ToString();
         }

@@ -2,7 +2,7 @@ using System.Collections.Concurrent;
 using System.ComponentModel;
 using System.Threading;
 using System.Windows.Forms;
-using VideoOS.Platform.SDK.Environment;
+using static VideoOS.Platform.SDK.Environment;
 using VideoOS.Platform.Client;
 using VideoOS.Platform.Messaging;
 

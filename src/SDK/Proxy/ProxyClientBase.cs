@@ -56,7 +56,7 @@ namespace VideoOS.Platform.SDK.Proxy
             // The SPN identity is built from the server address, while the endpoint uses
             // ServiceAddress. ConfigureEndpoint routes the traffic to the server address through
             // ClientViaBehavior.
-            return new EndpointAddress(ServiceAddress, EndpointIdentity.CreateSpnIdentity(Util.SpnFactory.GetSpn(GetServerAddress())), new AddressHeader[]{});
+            return new EndpointAddress(ServiceAddress, EndpointIdentity.CreateSpnIdentity(VideoOS.Platform.Util.SpnFactory.GetSpn(GetServerAddress())), new AddressHeader[]{});
         }
 
         /// <summary>

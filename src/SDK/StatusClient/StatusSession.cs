@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Linq;
 using VideoOS.Platform.Login;
 using VideoOS.Platform.SDK.Config;
-using VideoOS.Platform.SDK.Environment;
+using static VideoOS.Platform.SDK.Environment;
 using VideoOS.Platform.SDK.Interface;
 using VideoOS.Platform.SDK.Platform;
 using VideoOS.Platform.SDK.Proxy.Status2;

@@ -480,7 +480,7 @@ namespace VideoOS.Platform.SDK.StatusClient
             if (evnt != null) evnt(this, eventArgs);
         }
 
-        private void StatusSessionOnConnectionStateChanged(object sender, ConnectionStateChangedEventArgs eventArgs)
+        private void StatusSessionOnConnectionStateChanged(object sender, Config.ConnectionStateChangedEventArgs eventArgs)
         {
             // The sender is assumed to be a StatusSession; any other sender gives a
             // NullReferenceException here.

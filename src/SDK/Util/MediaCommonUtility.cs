@@ -99,7 +99,7 @@ namespace VideoOS.Platform.SDK.Util
             // Pairs are primary,secondary thread counts; 64-bit processes give the secondary
             // stream two threads instead of one.
             string threadsDefault = "2,1";
-            if (Environment.Is64BitProcess)
+            if (System.Environment.Is64BitProcess)
                 threadsDefault = "2,2";
             return threadsDefault;
         }

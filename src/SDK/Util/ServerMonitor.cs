@@ -147,13 +147,13 @@ namespace VideoOS.Platform.SDK.Util
                 lock (_syncObject)
                 {
                     // Null counts as a change, so the first poll result always fires an event,
-                    // even when it is Disconnected.
+                    // even when it is NotConnected.
                     if (!_isConnected.HasValue || (_isConnected.Value != value))
                     {
                         _isConnected = value;
                         // The event is raised while _syncObject is held, so a handler that blocks
                         // also blocks IsConnected readers and Close.
-                        FireConnectionStateChanged(value ? ConnectStates.Connected : ConnectStates.Disconnected);
+                        FireConnectionStateChanged(value ? ConnectStates.Connected : ConnectStates.NotConnected);
                     }
                 }
             }

@@ -7,6 +7,7 @@ using VideoOS.Platform.Proxy.ConfigApi;
 using VideoOS.Platform.UI;
 using VideoOS.Platform.Util.Map;
 using VideoOS.Platform.Util.VideoWall;
+using Property = VideoOS.ConfigurationApi.ClientService.Property;
 
 namespace VideoOS.Platform.Util.GisMap
 {

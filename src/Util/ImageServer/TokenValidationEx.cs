@@ -41,7 +41,7 @@ namespace VideoOS.Platform.Util.ImageServer
                         else if (guid != null)
                             userIdentification.Sid = guid.InnerText;
                         else
-                            userIdentification.Sid = Util.UserIdType.InternalSID.CreateInternalSID(userIdentification.Name);
+                            userIdentification.Sid = UserIdType.InternalSID.CreateInternalSID(userIdentification.Name);
                     }
                     if (displayName != null)
                         userIdentification.DisplayName = displayName.InnerText;
@@ -50,19 +50,19 @@ namespace VideoOS.Platform.Util.ImageServer
                         switch (type.InnerText.ToLower())
                         {
                             case "basicuser":
-                                userIdentification.Type = Util.UserIdType.UserIDType.BasicUser;
+                                userIdentification.Type = UserIdType.UserIDType.BasicUser;
                                 break;
                             case "basic":
-                                userIdentification.Type = Util.UserIdType.UserIDType.BasicUser;
+                                userIdentification.Type = UserIdType.UserIDType.BasicUser;
                                 break;
                             case "aduser":
-                                userIdentification.Type = Util.UserIdType.UserIDType.WindowsUser;
+                                userIdentification.Type = UserIdType.UserIDType.WindowsUser;
                                 break;
                             case "adgroup":
-                                userIdentification.Type = Util.UserIdType.UserIDType.WindowsGroup;
+                                userIdentification.Type = UserIdType.UserIDType.WindowsGroup;
                                 break;
                             default:
-                                userIdentification.Type = Util.UserIdType.UserIDType.InvalidIdentity;
+                                userIdentification.Type = UserIdType.UserIDType.InvalidIdentity;
                                 break;
                         }
                     }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.ServiceModel;
 using System.Security.Principal;
-using VideoOS.Platform.Util.UserIdType;
+using static VideoOS.Platform.Util.ImageServer.UserIdType;
 
 namespace VideoOS.Platform.Util.ImageServer
 {

@@ -99,7 +99,7 @@ namespace VideoOS.Platform.Util.Security
         /// Build a list of the entries in the Access Control List for the specified object.
         /// Based on the entries found for the specified object, all ACLs from parent objects will also be included.
         /// </summary>
-        internal abstract AccessControlEntry[] QueryAccessControlList(String identity, String objectId, List<String> groupIds, List<SecurityAction> actionList);
+        internal abstract AccessControlEntry[] QueryAccessControlList(String identity, String objectId, List<String> groupIds, List<VideoOS.Platform.Admin.SecurityAction> actionList);
 
         /// <summary>
         /// Build a list of the entries in the Access Control List for the specified object.

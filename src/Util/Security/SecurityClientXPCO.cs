@@ -10,6 +10,7 @@ using VideoOS.Platform.Admin;
 using VideoOS.Platform.Login;
 using VideoOS.Platform.Util.Svc;
 using FaultException = System.ServiceModel.FaultException;
+using ServiceEndpoint = System.ServiceModel.Description.ServiceEndpoint;
 
 namespace VideoOS.Platform.Util.Security
 {

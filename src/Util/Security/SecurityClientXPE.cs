@@ -785,7 +785,7 @@ namespace VideoOS.Platform.Util.Security
 
 
 
-        internal override AccessControlEntry[] QueryAccessControlList(string identity, string objectId, List<string> groupIds, List<SecurityAction> actionList)
+        internal override AccessControlEntry[] QueryAccessControlList(string identity, string objectId, List<string> groupIds, List<VideoOS.Platform.Admin.SecurityAction> actionList)
         {
             var list = new List<string>();
             for (int i = 0; i < actionList.Count; i++)

@@ -19,6 +19,7 @@ using System.Threading;
 using System.Security.Cryptography.X509Certificates;
 using System.Net.Security;
 using Change = VideoOS.Common.Proxy.Server.WCF.Change;
+using SetCustomSettingResultType = VideoOS.Common.Proxy.Server.WCF.SetCustomSettingResultType;
 
 namespace VideoOS.Platform.SDK.Config.Shared
 {

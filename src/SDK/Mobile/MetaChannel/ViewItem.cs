@@ -39,11 +39,11 @@ namespace VideoOS.Platform.SDK.Mobile.MetaChannel
             {
                 // Type goes out as the Description text, which must match what EnumConverter
                 // accepts on read, or the value will not round-trip.
-                return _type.GetDescription();
+                return EnumsHelper.GetDescription(_type);
             }
             set
             {
-                _type = value.EnumConverter<ItemType>();
+                _type = EnumsHelper.EnumConverter<ItemType>(value);
             }
         }
         /// <summary>

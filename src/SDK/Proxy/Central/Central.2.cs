@@ -1,7 +1,8 @@
 using System;
-using Central;
 namespace VideoOS.Platform.SDK.Proxy.Central
 {
+	public partial class Central
+	{
 	/// <summary>
 	/// CentralDeviceCollection consist of CentralDevices.
 	/// When a CentralDevice is requested from a Central system a CentralDeviceCollection is returned containing all available CentralDevices of that type.
@@ -223,5 +224,6 @@ namespace VideoOS.Platform.SDK.Proxy.Central
 		}
 
 
+	}
 	}
 }

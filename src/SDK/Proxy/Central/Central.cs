@@ -13,7 +13,7 @@ namespace VideoOS.Platform.SDK.Proxy.Central
     /// Provides access central api information from a Calbevia XProtect Enterprise server
     /// </summary>
     [Description("Provides access central api information from a Calbevia XProtect Enterprise server")]
-    public class Central
+    public partial class Central
     {
         #region Private Members
 

@@ -5,6 +5,7 @@ namespace VideoOS.Platform.SDK.Proxy.RecorderServices {
     using System.Web.Services.Protocols;
     using System;
     using System.Xml.Serialization;
+    using JPEGData = VideoOS.Platform.Data.JPEGData;
     
     
     /// <remarks/>

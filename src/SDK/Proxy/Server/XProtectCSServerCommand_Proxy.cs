@@ -3,6 +3,7 @@ using System.Web.Services;
 using System.Diagnostics;
 using System.Web.Services.Protocols;
 using System.Xml.Serialization;
+using EventSource = VideoOS.Platform.SDK.Interface.EventSource;
  
 
 namespace VideoOS.Platform.SDK.Proxy.Server {

@@ -303,4 +303,137 @@ namespace VideoOS.ConfigurationApi.ClientService
             }
         }
     }
+
+    /// <summary>
+    /// A property of a ConfigurationItem (client copy of the service's Property contract).
+    /// </summary>
+    [DebuggerStepThroughAttribute()]
+    [GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [DataContractAttribute(Name = "Property", Namespace = "http://schemas.datacontract.org/2004/07/VideoOS.ConfigurationAPI")]
+    public class Property : object, IExtensibleDataObject
+    {
+        public ExtensionDataObject ExtensionData { get; set; }
+
+        [DataMemberAttribute()]
+        public string DisplayName { get; set; }
+
+        [DataMemberAttribute()]
+        public bool IsSettable { get; set; }
+
+        [DataMemberAttribute()]
+        public bool ItemReference { get; set; }
+
+        [DataMemberAttribute()]
+        public string Key { get; set; }
+
+        [DataMemberAttribute()]
+        public string SelectedValueTypeInfoName { get; set; }
+
+        [DataMemberAttribute()]
+        public bool ServerValidation { get; set; }
+
+        [DataMemberAttribute()]
+        public int SortKey { get; set; }
+
+        [DataMemberAttribute()]
+        public string ToolTipTranslationId { get; set; }
+
+        [DataMemberAttribute()]
+        public string TranslationId { get; set; }
+
+        [DataMemberAttribute()]
+        public int UIImportance { get; set; }
+
+        [DataMemberAttribute()]
+        public string Value { get; set; }
+
+        [DataMemberAttribute()]
+        public string ValueType { get; set; }
+
+        [DataMemberAttribute()]
+        public ValueTypeInfo[] ValueTypeInfos { get; set; }
+    }
+
+    /// <summary>
+    /// One of the possible values of a Property (client copy of the service's ValueTypeInfo contract).
+    /// </summary>
+    [DebuggerStepThroughAttribute()]
+    [GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [DataContractAttribute(Name = "ValueTypeInfo", Namespace = "http://schemas.datacontract.org/2004/07/VideoOS.ConfigurationAPI")]
+    public class ValueTypeInfo : object, IExtensibleDataObject
+    {
+        public ExtensionDataObject ExtensionData { get; set; }
+
+        [DataMemberAttribute()]
+        public string Name { get; set; }
+
+        [DataMemberAttribute()]
+        public string TranslationId { get; set; }
+
+        [DataMemberAttribute()]
+        public string Value { get; set; }
+    }
+
+    /// <summary>
+    /// The result of validating or setting a ConfigurationItem (client copy of the service's ValidateResult contract).
+    /// </summary>
+    [DebuggerStepThroughAttribute()]
+    [GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [DataContractAttribute(Name = "ValidateResult", Namespace = "http://schemas.datacontract.org/2004/07/VideoOS.ConfigurationAPI")]
+    public class ValidateResult : object, IExtensibleDataObject
+    {
+        public ExtensionDataObject ExtensionData { get; set; }
+
+        [DataMemberAttribute()]
+        public ErrorResult[] ErrorResults { get; set; }
+
+        [DataMemberAttribute()]
+        public ConfigurationItem ResultItem { get; set; }
+
+        [DataMemberAttribute()]
+        public bool ValidatedOk { get; set; }
+    }
+
+    /// <summary>
+    /// One validation error (client copy of the service's ErrorResult contract).
+    /// </summary>
+    [DebuggerStepThroughAttribute()]
+    [GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [DataContractAttribute(Name = "ErrorResult", Namespace = "http://schemas.datacontract.org/2004/07/VideoOS.ConfigurationAPI")]
+    public class ErrorResult : object, IExtensibleDataObject
+    {
+        public ExtensionDataObject ExtensionData { get; set; }
+
+        [DataMemberAttribute()]
+        public string ErrorProperty { get; set; }
+
+        [DataMemberAttribute()]
+        public string ErrorText { get; set; }
+
+        [DataMemberAttribute()]
+        public string ErrorTextId { get; set; }
+    }
+
+    /// <summary>
+    /// Describes a method that can be invoked on a ConfigurationItem (client copy of the service's MethodInfo contract).
+    /// </summary>
+    [DebuggerStepThroughAttribute()]
+    [GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [DataContractAttribute(Name = "MethodInfo", Namespace = "http://schemas.datacontract.org/2004/07/VideoOS.ConfigurationAPI")]
+    public class MethodInfo : object, IExtensibleDataObject
+    {
+        public ExtensionDataObject ExtensionData { get; set; }
+
+        [DataMemberAttribute()]
+        public byte[] Bitmap { get; set; }
+
+        [DataMemberAttribute()]
+        public string DisplayName { get; set; }
+
+        [DataMemberAttribute()]
+        public string MethodId { get; set; }
+
+        [DataMemberAttribute()]
+        public string TranslationId { get; set; }
+    }
 }

@@ -7,109 +7,29 @@ namespace VideoOS.Common.Proxy.Server.WCF
     public partial class ServerCommandServiceClient : System.ServiceModel.ClientBase<IServerCommandService>, IServerCommandService
     {
         /// <summary>
-        /// Each event forwards add and remove to a private backing delegate. The matching completed
-        /// callback raises that delegate only if it is non-null.
+        /// Field-like events: the matching completed callback raises each one only if it is
+        /// non-null.
         /// </summary>
-        public event System.EventHandler<BookmarkGetNewReferenceCompletedEventArgs> BookmarkGetNewReferenceCompleted
-        {
-            add { this.tp += value; }
-            remove { this.tp -= value; }
-        }
-        public event System.EventHandler<BookmarkCreateCompletedEventArgs> BookmarkCreateCompleted
-        {
-            add { this.tq += value; }
-            remove { this.tq -= value; }
-        }
-        public event System.EventHandler<BookmarkUpdateCompletedEventArgs> BookmarkUpdateCompleted
-        {
-            add { this.tr += value; }
-            remove { this.tr -= value; }
-        }
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> BookmarkDeleteCompleted
-        {
-            add { this.ts += value; }
-            remove { this.ts -= value; }
-        }
-        public event System.EventHandler<BookmarkGetCompletedEventArgs> BookmarkGetCompleted
-        {
-            add { this.tt += value; }
-            remove { this.tt -= value; }
-        }
-        public event System.EventHandler<BookmarkSearchTimeCompletedEventArgs> BookmarkSearchTimeCompleted
-        {
-            add { this.tu += value; }
-            remove { this.tu -= value; }
-        }
-        public event System.EventHandler<BookmarkSearchFromBookmarkCompletedEventArgs> BookmarkSearchFromBookmarkCompleted
-        {
-            add { this.tv += value; }
-            remove { this.tv -= value; }
-        }
-        public event System.EventHandler<MarkedDataGetNewReferenceCompletedEventArgs> MarkedDataGetNewReferenceCompleted
-        {
-            add { this.ty += value; }
-            remove { this.ty -= value; }
-        }
-        public event System.EventHandler<MarkedDataCreateCompletedEventArgs> MarkedDataCreateCompleted
-        {
-            add { this.tz += value; }
-            remove { this.tz -= value; }
-        }
-        public event System.EventHandler<MarkedDataUpdateCompletedEventArgs> MarkedDataUpdateCompleted
-        {
-            add { this.ua += value; }
-            remove { this.ua -= value; }
-        }
-        public event System.EventHandler<MarkedDataDeleteCompletedEventArgs> MarkedDataDeleteCompleted
-        {
-            add { this.ub += value; }
-            remove { this.ub -= value; }
-        }
-        public event System.EventHandler<MarkedDataGetCompletedEventArgs> MarkedDataGetCompleted
-        {
-            add { this.uc += value; }
-            remove { this.uc -= value; }
-        }
-        public event System.EventHandler<MarkedDataSearchCompletedEventArgs> MarkedDataSearchCompleted
-        {
-            add { this.ud += value; }
-            remove { this.ud -= value; }
-        }
-        public event System.EventHandler<GetClientProfileCompletedEventArgs> GetClientProfileCompleted
-        {
-            add { this.ue += value; }
-            remove { this.ue -= value; }
-        }
-        public event System.EventHandler<GetPresetsCompletedEventArgs> GetPresetsCompleted
-        {
-            add { this.uf += value; }
-            remove { this.uf -= value; }
-        }
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> DeletePresetCompleted
-        {
-            add { this.ug += value; }
-            remove { this.ug -= value; }
-        }
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> UpdatePresetNameCompleted
-        {
-            add { this.uh += value; }
-            remove { this.uh -= value; }
-        }
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> UpdatePresetPositionCompleted
-        {
-            add { this.ui += value; }
-            remove { this.ui -= value; }
-        }
-        public event System.EventHandler<CreatePresetCompletedEventArgs> CreatePresetCompleted
-        {
-            add { this.uj += value; }
-            remove { this.uj -= value; }
-        }
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> OrderPresetsCompleted
-        {
-            add { this.uk += value; }
-            remove { this.uk -= value; }
-        }
+        public event System.EventHandler<BookmarkGetNewReferenceCompletedEventArgs> BookmarkGetNewReferenceCompleted;
+        public event System.EventHandler<BookmarkCreateCompletedEventArgs> BookmarkCreateCompleted;
+        public event System.EventHandler<BookmarkUpdateCompletedEventArgs> BookmarkUpdateCompleted;
+        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> BookmarkDeleteCompleted;
+        public event System.EventHandler<BookmarkGetCompletedEventArgs> BookmarkGetCompleted;
+        public event System.EventHandler<BookmarkSearchTimeCompletedEventArgs> BookmarkSearchTimeCompleted;
+        public event System.EventHandler<BookmarkSearchFromBookmarkCompletedEventArgs> BookmarkSearchFromBookmarkCompleted;
+        public event System.EventHandler<MarkedDataGetNewReferenceCompletedEventArgs> MarkedDataGetNewReferenceCompleted;
+        public event System.EventHandler<MarkedDataCreateCompletedEventArgs> MarkedDataCreateCompleted;
+        public event System.EventHandler<MarkedDataUpdateCompletedEventArgs> MarkedDataUpdateCompleted;
+        public event System.EventHandler<MarkedDataDeleteCompletedEventArgs> MarkedDataDeleteCompleted;
+        public event System.EventHandler<MarkedDataGetCompletedEventArgs> MarkedDataGetCompleted;
+        public event System.EventHandler<MarkedDataSearchCompletedEventArgs> MarkedDataSearchCompleted;
+        public event System.EventHandler<GetClientProfileCompletedEventArgs> GetClientProfileCompleted;
+        public event System.EventHandler<GetPresetsCompletedEventArgs> GetPresetsCompleted;
+        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> DeletePresetCompleted;
+        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> UpdatePresetNameCompleted;
+        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> UpdatePresetPositionCompleted;
+        public event System.EventHandler<CreatePresetCompletedEventArgs> CreatePresetCompleted;
+        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> OrderPresetsCompleted;
         /// <summary>
         /// Blocking call on the channel. Any communication or fault exception reaches the caller
         /// directly instead of landing in a completed event.
@@ -158,14 +78,14 @@ namespace VideoOS.Common.Proxy.Server.WCF
         /// </summary>
         private void OnGetVersionCompleted(object state)
         {
-            if ((this.sm != null))
+            if ((this.GetVersionCompleted != null))
             {
                 // The state is the InvokeAsyncCompletedEventArgs that ClientBase builds from the
                 // array returned by OnEndGetVersion, so Results[0] holds the int version. Error
                 // and Cancelled are passed on unchanged, so handlers must check Error before
                 // reading the result.
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.sm(this, new GetVersionCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetVersionCompleted(this, new GetVersionCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -238,10 +158,10 @@ namespace VideoOS.Common.Proxy.Server.WCF
         /// </summary>
         private void OnGetServerVersionCompleted(object state)
         {
-            if ((this.sn != null))
+            if ((this.GetServerVersionCompleted != null))
             {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.sn(this, new GetServerVersionCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetServerVersionCompleted(this, new GetServerVersionCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         

@@ -27,9 +27,9 @@ namespace VideoOS.Common.Proxy.Server.WCF {
         }
 
         private void OnGetPresetsCompleted(object state) {
-            if ((this.uf != null)) {
+            if ((this.GetPresetsCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.uf(this, new GetPresetsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetPresetsCompleted(this, new GetPresetsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -79,9 +79,9 @@ namespace VideoOS.Common.Proxy.Server.WCF {
         }
         
         private void OnDeletePresetCompleted(object state) {
-            if ((this.ug != null)) {
+            if ((this.DeletePresetCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.ug(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.DeletePresetCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -133,9 +133,9 @@ namespace VideoOS.Common.Proxy.Server.WCF {
         }
         
         private void OnUpdatePresetNameCompleted(object state) {
-            if ((this.uh != null)) {
+            if ((this.UpdatePresetNameCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.uh(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.UpdatePresetNameCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -187,9 +187,9 @@ namespace VideoOS.Common.Proxy.Server.WCF {
         }
         
         private void OnUpdatePresetPositionCompleted(object state) {
-            if ((this.ui != null)) {
+            if ((this.UpdatePresetPositionCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.ui(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.UpdatePresetPositionCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -241,9 +241,9 @@ namespace VideoOS.Common.Proxy.Server.WCF {
         }
         
         private void OnCreatePresetCompleted(object state) {
-            if ((this.uj != null)) {
+            if ((this.CreatePresetCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.uj(this, new CreatePresetCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.CreatePresetCompleted(this, new CreatePresetCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -294,9 +294,9 @@ namespace VideoOS.Common.Proxy.Server.WCF {
         }
         
         private void OnOrderPresetsCompleted(object state) {
-            if ((this.uk != null)) {
+            if ((this.OrderPresetsCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.uk(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.OrderPresetsCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
