@@ -2,7 +2,8 @@
 // It hosts ManagementServer/ServerCommandService.svc, ManagementServer/ConfigurationApiService.svc and
 // ManagementServer/ServerService.svc
 // with System.ServiceModel: Basic users over https (BasicHttpBinding, transport security), Windows
-// users over http (WSHttpBinding, Windows message security). Items come from data.xml; changes stay in memory.
+// users over http (WSHttpBinding, Windows message security), and on http ConfigurationApiService.svc
+// without security for GarvaNia's menu 3 (BasicHttpBinding). Items come from data.xml; changes stay in memory.
 // Usage: ManagementServerStandIn.exe --address ADDRESS --https-port PORT [--http-port PORT] [--data FILE]
 // The address must be a loopback one (for example localhost); start.sh sets up the https certificate.
 using System;
@@ -64,23 +65,29 @@ namespace StandIn.ManagementServer
 
         private static ServiceHost Host(object service, Type contract, string name, Store store, string scheme, string address, string port)
         {
-            var baseAddress = new Uri(scheme + "://" + address + ":" + port + "/ManagementServer/");
+            // One base address per service: Mono's HttpListener takes a whole base address as its prefix.
+            var baseAddress = new Uri(scheme + "://" + address + ":" + port + "/ManagementServer/" + name);
             var host = new ServiceHost(service, baseAddress);
             ServiceEndpoint endpoint;
             if (scheme == "https")
             {
                 var binding = new BasicHttpBinding(BasicHttpSecurityMode.Transport) { MaxReceivedMessageSize = int.MaxValue, MaxBufferSize = int.MaxValue };
                 binding.Security.Transport.ClientCredentialType = HttpClientCredentialType.Basic;
-                endpoint = host.AddServiceEndpoint(contract, binding, name);
+                endpoint = host.AddServiceEndpoint(contract, binding, "");
                 host.Credentials.UserNameAuthentication.UserNamePasswordValidationMode = UserNamePasswordValidationMode.Custom;
                 host.Credentials.UserNameAuthentication.CustomUserNamePasswordValidator = new BasicUserValidator(store);
                 endpoint.Behaviors.Add(new TransportCredentials(host.Credentials));
+            }
+            else if (contract == typeof(VideoOS.ConfigurationApi.ClientService.IConfigurationService))
+            {
+                // GarvaNia's menu 3 (ConfigApiClient) asks for no credentials: plain BasicHttpBinding.
+                endpoint = host.AddServiceEndpoint(contract, new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue, MaxBufferSize = int.MaxValue }, "");
             }
             else
             {
                 var binding = new WSHttpBinding(SecurityMode.Message) { MaxReceivedMessageSize = int.MaxValue };
                 binding.Security.Message.ClientCredentialType = MessageCredentialType.Windows;
-                endpoint = host.AddServiceEndpoint(contract, binding, name);
+                endpoint = host.AddServiceEndpoint(contract, binding, "");
             }
             try
             {

@@ -17,7 +17,7 @@ cd "$state"
 
 # 1. Certificates: a CA of its own, and a server certificate for the address, signed by it.
 if [ ! -f ca.pem ]; then
-  openssl req -x509 -newkey rsa:2048 -nodes -keyout ca.key -out ca.pem -days 3650 -subj "/CN=Management server stand-in test CA" \
+  openssl req -x509 -newkey rsa:2048 -nodes -keyout ca.key -out ca.pem -days 3650 -subj "/CN=Management server stand-in test CA $(date +%s%N)" \
     -addext "basicConstraints=critical,CA:TRUE" -addext "keyUsage=critical,keyCertSign,cRLSign" 2>/dev/null
 fi
 if [ ! -f "server-$address.cer" ]; then
@@ -45,8 +45,8 @@ fi
 # 4. Build (the library builds with it) and start.
 exe="${STANDIN_EXE:-}"
 if [ -z "$exe" ]; then
-  dotnet build "$here/ManagementServer.csproj" -nologo -v q -clp:ErrorsOnly >&2
-  exe="$here/bin/Debug/net48/ManagementServerStandIn.exe"
+  dotnet build "$here/ManagementServer.csproj" -c Release -nologo -v q -clp:ErrorsOnly >&2
+  exe="$here/bin/Release/net48/ManagementServerStandIn.exe"
 fi
 nohup mono "$exe" --address "$address" --https-port "$https_port" --http-port "$http_port" > standin.log 2>&1 &
 echo $! > standin.pid

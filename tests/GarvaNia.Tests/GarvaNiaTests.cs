@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace GarvaNia.Tests
@@ -88,6 +89,22 @@ namespace GarvaNia.Tests
         public void CameraRecordingRefusesAnUnknownIp()
         {
             Assert.Contains("Camera does not exists", Run("", "3\n" + Address + ":" + HttpPort + "\n192.0.2.99\n"));
+        }
+
+        [Fact]
+        public void RecordingFlagThatFailsValidationIsNotSaved()
+        {
+            var client = new ConfigApiClient { ServerAddress = Address, Serverport = int.Parse(HttpPort) };
+            client.Initialize();
+            const string path = "Camera[2D3E4F5A-6B7C-4D8E-9FA0-1B2C3D4E5F13]";
+            var camera = client.GetItem(path);
+            camera.Properties.First(p => p.Key == "RecordingEnabled").Value = "Sometimes";
+
+            var result = client.ValidateItem(camera);
+            Assert.False(result.ValidatedOk);
+            Assert.Equal("RecordingEnabled", result.ErrorResults.Single().ErrorProperty);
+            Assert.False(client.SetItem(camera).ValidatedOk);
+            Assert.Equal("True", client.GetItem(path).Properties.First(p => p.Key == "RecordingEnabled").Value);
         }
     }
 }

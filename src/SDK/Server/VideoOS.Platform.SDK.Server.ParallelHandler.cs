@@ -643,9 +643,10 @@ namespace VideoOS.Platform.SDK.Server
                             {
                                 // Failures update unauthorized only until an authorized success
                                 // has been seen. A credential rejection can therefore still be
-                                // reported when nothing succeeds.
-                                if (!firstCompleteFound)
-                                    unauthorized = state.Unauthorized;
+                                // reported when nothing succeeds, and a failure without one does
+                                // not clear it.
+                                if (!firstCompleteFound && state.Unauthorized)
+                                    unauthorized = true;
                             }
                         }
                         else waitForHTTPsOrXPCOTimeout = true;

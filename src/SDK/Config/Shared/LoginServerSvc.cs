@@ -547,7 +547,7 @@ namespace VideoOS.Platform.SDK.Config.Shared
             // match.
             foreach (var op in serverCommandService.Endpoint.Contract.Operations)
             {
-                var dataContractBehavior = op.Behaviors[typeof(DataContractSerializerOperationBehavior)] as DataContractSerializerOperationBehavior;
+                var dataContractBehavior = op.Behaviors.Find<DataContractSerializerOperationBehavior>();
                 if (dataContractBehavior != null)
                     dataContractBehavior.MaxItemsInObjectGraph = int.MaxValue;
             }
