@@ -4,7 +4,7 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 export STANDIN_ADDRESS="${STANDIN_ADDRESS:-localhost}" STANDIN_HTTPS_PORT="${STANDIN_HTTPS_PORT:-8443}" STANDIN_HTTP_PORT="${STANDIN_HTTP_PORT:-8080}"
-export STANDIN_STATE="${STANDIN_STATE:-$(mktemp -d)}"
+export STANDIN_STATE="${STANDIN_STATE:-$HOME/.cache/management-server-stand-in-tests}"
 dotnet build GarvaNia.sln -c Release -nologo -v q -clp:ErrorsOnly
 bash stubs/ManagementServer/start.sh
 trap 'kill "$(cat "$STANDIN_STATE/standin.pid")" 2>/dev/null || true' EXIT
